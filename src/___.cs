@@ -1,0 +1,28 @@
+using System.ComponentModel.Design;
+using System;
+using System.Windows.Forms;
+using System.Collections;
+using System.Workflow.ComponentModel.Compiler;
+namespace jaltavia
+{
+	/// <summary>
+	/// Design surface that registers a menu command service and a type provider referencing the
+	/// core library, so the workflow types can resolve.
+	/// </summary>
+	internal sealed class 计设面 : System.ComponentModel.Design.DesignSurface
+	{
+		private static ArrayList __ENCList = new ArrayList();
+
+		internal 计设面(IServiceProvider 提供者) : base()
+		{
+			__ENCList.Add(new WeakReference(this));
+			ServiceContainer.AddService(typeof(IMenuCommandService), new MenuCommandService(ServiceContainer));
+			TypeProvider typeProvider = new TypeProvider(提供者);
+			// add additional references for default workflow
+			typeProvider.AddAssemblyReference(typeof(string).Assembly.Location);
+			// The final true promotes the service to parent containers, which is why the loader
+			// removes it on dispose.
+			ServiceContainer.AddService(typeof(ITypeProvider), typeProvider, true);
+		}
+	} // 计设面
+}

@@ -1,0 +1,62 @@
+using System;
+using System.ComponentModel.Design;
+using System.ComponentModel.Design.Serialization;
+using System.Workflow.ComponentModel.Design;
+using System.IO;
+using System.Workflow.ComponentModel.Compiler;
+
+namespace jaltavia
+{
+	/// <summary>
+	/// Designer loader for the default workflow; it has no backing file, so FileName is always
+	/// empty.
+	/// </summary>
+	internal sealed class 工作流加载器 : WorkflowDesignerLoader
+	{
+		internal 工作流加载器()
+		{
+		}
+		protected override void Initialize()
+		{
+			base.Initialize();
+			// Initialize should setup TypeProvider
+			IDesignerLoaderHost designerLoaderHost = LoaderHost;
+			if (designerLoaderHost != null) {
+				// The type provider built here is not registered with the host; the surface
+				// registers its own under ITypeProvider.
+				TypeProvider typeProvider = new TypeProvider(designerLoaderHost);
+				// add additional references for default workflow
+				typeProvider.AddAssemblyReference(typeof(string).Assembly.Location);
+			}
+		}
+
+		public override void Dispose()
+		{
+			try {
+				IDesignerLoaderHost designerLoaderHost = LoaderHost;
+				if (designerLoaderHost != null)
+					((IServiceContainer)(designerLoaderHost)).RemoveService(typeof(ITypeProvider), true);
+			}
+			finally {
+				base.Dispose();
+			}
+		}
+
+		public override string FileName {
+			get { return String.Empty; }
+		}
+
+		public override TextReader GetFileReader(string filePath)
+		{
+			// OpenOrCreate creates an empty file when the path does not exist rather than failing.
+			return new StreamReader(new FileStream(filePath, FileMode.OpenOrCreate));
+		}
+
+		public override TextWriter GetFileWriter(string filePath)
+		{
+			// OpenOrCreate does not truncate, so writing shorter text over an existing file leaves
+			// its old tail in place.
+			return new StreamWriter(new FileStream(filePath, FileMode.OpenOrCreate));
+		}
+	} //工作流加载器
+}
