@@ -47,6 +47,8 @@ namespace jaltavia
         public void x(object sender, EventArgs e)
         {
             this.PropertyGrid1.SelectedObject = sender;
+            // Mono's grid repaints only for a new object, so a changed value of the same one needs this.
+            this.PropertyGrid1.Refresh();
         }
         private void 设计器_Load(object sender, EventArgs e)
         {
