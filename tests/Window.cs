@@ -49,7 +49,8 @@ namespace jaltavia.Tests
 
         public void Select(object component) => Service<ISelectionService>().SetSelectedComponents(new[] { component });
 
-        // Runs the action, closes every message box that it opens, and returns their texts.
+        // Runs the action, closes every message box that it opens, and returns their texts (Mono keeps a
+        // box's text in its field msgbox_text).
         public static List<string> Messages(Action action)
         {
             List<string> texts = new List<string>();
