@@ -73,10 +73,12 @@ namespace jaltavia
             WorkflowInstance r = null;
             try
             {
-                XmlReader reader = XmlReader.Create(this.文件);
-                r = this.引擎.CreateWorkflow(reader);
-                // The reader is closed only on success; on a validation exception it stays open.
-                reader.Close();
+                // The reader is closed whether CreateWorkflow returns or throws.
+                using (XmlReader reader = XmlReader.Create(this.文件))
+                {
+                    r = this.引擎.CreateWorkflow(reader);
+                    reader.Close();
+                }
             }
             catch (WorkflowValidationFailedException ex)
             {
@@ -131,26 +133,29 @@ namespace jaltavia
         private void Button5_Click(System.Object sender, System.EventArgs e)
         {
             WorkflowMarkupSerializer s = new WorkflowMarkupSerializer();
-            XmlWriter w = XmlWriter.Create(this.文件);
-            DesignerSerializationManager DSM = new DesignerSerializationManager();
-            // Serialize needs an active session on the manager; without CreateSession it cannot
-            // resolve or record anything.
-            DSM.CreateSession();
-            s.Serialize(DSM, w, this.工作流设计器1.工作流);
-            // Errors are checked only after Serialize; on failure the writer is left open and the
-            // file may hold partial output.
-            if (DSM.Errors.Count > 0)
-            {//如果有序列化问题
-                //首先必须保证能顺序序列化,
-                //动作名称必须唯一
-                throw new Exception("出现错误:" + DSM.Errors.Count.ToString());
-            }
-            else
+            // The writer is closed whether the save succeeds, reports errors or throws.
+            using (XmlWriter w = XmlWriter.Create(this.文件))
             {
-                // Flush before Close so the buffered XML reaches the file that Button4 later reads
-                // back.
-                w.Flush();
-                w.Close();
+                DesignerSerializationManager DSM = new DesignerSerializationManager();
+                // Serialize needs an active session on the manager; without CreateSession it cannot
+                // resolve or record anything.
+                DSM.CreateSession();
+                s.Serialize(DSM, w, this.工作流设计器1.工作流);
+                // Errors are checked only after Serialize; on failure the file may hold partial
+                // output.
+                if (DSM.Errors.Count > 0)
+                {//如果有序列化问题
+                    //首先必须保证能顺序序列化,
+                    //动作名称必须唯一
+                    throw new Exception("出现错误:" + DSM.Errors.Count.ToString());
+                }
+                else
+                {
+                    // Flush before Close so the buffered XML reaches the file that Button4 later reads
+                    // back.
+                    w.Flush();
+                    w.Close();
+                }
             }
         }
         //工作流引擎

@@ -239,6 +239,7 @@ namespace jaltavia
             if ((查看器 != null) && (this.Controls.Contains(查看器)))
             {
                 this.Controls.Remove(查看器);
+                查看器.Dispose();
             }
             // The surface field is left pointing at the disposed surface, so later service lookups
             // go to it.

@@ -54,9 +54,8 @@ namespace jaltavia
 
 		public override TextWriter GetFileWriter(string filePath)
 		{
-			// OpenOrCreate does not truncate, so writing shorter text over an existing file leaves
-			// its old tail in place.
-			return new StreamWriter(new FileStream(filePath, FileMode.OpenOrCreate));
+			// Create truncates an existing file, so shorter text leaves none of the old tail.
+			return new StreamWriter(new FileStream(filePath, FileMode.Create));
 		}
 	} //工作流加载器
 }

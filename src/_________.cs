@@ -18,6 +18,8 @@ namespace jaltavia
 		/// event clears it so scrolling cannot stick on.
 		/// </summary>
 		private bool 鼠标按下;
+		// Where the cursor was at the mouse-down or the last move of the drag.
+		private Point 上次位置;
 		private IServiceProvider 接口;
 		private WorkflowView 查看器;
         private WorkflowDesignerLoader 加载器;
@@ -33,15 +35,16 @@ namespace jaltavia
 		protected override bool OnMouseDown(MouseEventArgs eventArgs)
 		{
 			鼠标按下 = true;
+			上次位置 = eventArgs.Location;
 			return false;
 		}
 
 		protected override bool OnMouseMove(MouseEventArgs eventArgs)
 		{
 			if (鼠标按下 == true) {
-                // The scroll position is set straight to the cursor's client coordinates, not
-                // offset by how far the mouse moved.
-                查看器.ScrollPosition = new Point(eventArgs.X, eventArgs.Y);
+                // The scroll position moves by how far the mouse moved since the last event.
+                查看器.ScrollPosition = new Point(查看器.ScrollPosition.X + eventArgs.X - 上次位置.X, 查看器.ScrollPosition.Y + eventArgs.Y - 上次位置.Y);
+                上次位置 = eventArgs.Location;
 			}
 			return false;
 		}
@@ -138,13 +141,11 @@ namespace jaltavia
 					CompositeActivity parent = activity.Parent;
 					if (parent != null) {
 						// The step is detached from its parent before the view is refreshed; the
-						// root workflow has no parent, so it is never removed from the tree.
+						// root workflow has no parent, so it stays in the tree and in the designer.
 						parent.Activities.Remove(activity);
                         ParentView.Update();
+                        加载器.RemoveActivityFromDesigner(activity);
 					}
-                    // This runs even when the step has no parent, so the designer entry is dropped
-                    // either way.
-                    加载器.RemoveActivityFromDesigner(activity);
 				}
 			}
 			 

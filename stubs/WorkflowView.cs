@@ -21,9 +21,6 @@ namespace System.Workflow.ComponentModel.Design
             serviceProvider = parentProvider;
             DoubleBuffered = true;
             BackColor = Color.White;
-            // The canvas goes with the design surface that it shows.
-            DesignSurface surface = parentProvider as DesignSurface;
-            if (surface != null) surface.Disposed += (sender, e) => Dispose();
             ISelectionService selection = Service<ISelectionService>();
             if (selection != null) selection.SelectionChanged += (sender, e) => Invalidate();
             IMenuCommandService menu = Service<IMenuCommandService>();
@@ -62,13 +59,12 @@ namespace System.Workflow.ComponentModel.Design
             return (T)serviceProvider.GetService(typeof(T));
         }
 
-        // The root on top and its steps beneath it, one a row, before zoom and scrolling; nothing once the
-        // root has left the designer.
+        // The root on top and its steps beneath it, one a row, before zoom and scrolling.
         private IEnumerable<(Activity, Rectangle)> Boxes()
         {
             IDesignerHost host = Service<IDesignerHost>();
             CompositeActivity root = host == null ? null : host.RootComponent as CompositeActivity;
-            if (root == null || root.Site == null) yield break;
+            if (root == null) yield break;
             yield return (root, new Rectangle(10, 10, 220, 30));
             int top = 50;
             foreach (Activity step in root.Activities)

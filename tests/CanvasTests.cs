@@ -45,7 +45,7 @@ namespace jaltavia.Tests
         }
 
         [Fact]
-        public void DeleteKeyRemovesTheSelectedStepAndThenTheRootsDesignerEntry()
+        public void DeleteKeyRemovesTheSelectedStepButNotTheRoot()
         {
             using (Window window = new Window())
             {
@@ -60,21 +60,21 @@ namespace jaltavia.Tests
 
                 window.Select(window.Designer.工作流);
                 Raise(canvas, "OnKeyDown", new KeyEventArgs(Keys.Delete));
-                Assert.False(InDesigner(window, window.Designer.工作流));
-                canvas.Refresh();
+                Assert.True(InDesigner(window, window.Designer.工作流) && InDesigner(window, window.Designer.工作流.Activities["b"]));
             }
         }
 
         [Fact]
-        public void DragMovesTheScrollPositionAndTheWheelDoesNot()
+        public void DragMovesTheScrollPositionByTheDragAndTheWheelDoesNot()
         {
             using (Window window = new Window())
             {
                 window.Design("a");
                 WorkflowView canvas = window.Designer.得到查看器对象();
                 Raise(canvas, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 300, 400, 0));
-                Raise(canvas, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 60, 80, 0));
-                Raise(canvas, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 60, 80, 0));
+                Raise(canvas, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 310, 420, 0));
+                Raise(canvas, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 360, 480, 0));
+                Raise(canvas, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 360, 480, 0));
                 Raise(canvas, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 10, 10, 0));
                 Raise(canvas, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 10, 10, -120));
                 Assert.Equal(new Point(60, 80), canvas.ScrollPosition);

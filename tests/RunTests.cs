@@ -31,7 +31,7 @@ namespace jaltavia.Tests
         }
 
         [Fact]
-        public void WorkflowThatFailsValidationPrintsTheErrorsAndRunsNothing()
+        public void WorkflowThatFailsValidationPrintsTheErrorsRunsNothingAndCanBeSavedOver()
         {
             using (Window window = new Window())
             {
@@ -40,15 +40,20 @@ namespace jaltavia.Tests
                 string before = window.Output;
                 window.Form.Button4.PerformClick();
                 Assert.Equal("2 activities under 默认工作流 are named a\n", window.Output.Substring(before.Length).Replace("\r", ""));
+                window.Form.Button5.PerformClick();
+                Assert.Contains("Name=\"b\"", File.ReadAllText("galraro.xml"));
             }
         }
 
         [Fact]
-        public void SaveWithNoWorkflowEndsInTheSerializerErrorCount()
+        public void SaveWithNoWorkflowEndsInTheSerializerErrorCountAndASaveAfterItWorks()
         {
             using (Window window = new Window())
             {
                 Assert.Equal("出现错误:1", Assert.Throws<Exception>(() => window.Form.Button5.PerformClick()).Message);
+                window.Design("a");
+                window.Form.Button5.PerformClick();
+                Assert.Contains("Name=\"a\"", File.ReadAllText("galraro.xml"));
             }
         }
     }
