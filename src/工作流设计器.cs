@@ -21,7 +21,7 @@ namespace jaltavia
     /// </summary>
     public sealed class 工作流设计器 : System.Windows.Forms.Panel, System.IServiceProvider
     {
-        private 计设面 面;
+        private 设计面 面;
         private WorkflowView 查看器;
         public SequentialWorkflowActivity 工作流;
         private IDesignerHost 设计器宿主接口;
@@ -85,7 +85,7 @@ namespace jaltavia
             // The old surface and view are torn down first, so repeated loads do not stack views
             // on the panel.
             清屏();
-            面 = new 计设面(this);
+            面 = new 设计面(this);
             工作流加载器 加载器 = new 工作流加载器();
             面.BeginLoad(加载器);
 

@@ -9,11 +9,11 @@ namespace jaltavia
 	/// Design surface that registers a menu command service and a type provider referencing the
 	/// core library, so the workflow types can resolve.
 	/// </summary>
-	internal sealed class 计设面 : System.ComponentModel.Design.DesignSurface
+	internal sealed class 设计面 : System.ComponentModel.Design.DesignSurface
 	{
 		private static ArrayList __ENCList = new ArrayList();
 
-		internal 计设面(IServiceProvider 提供者) : base()
+		internal 设计面(IServiceProvider 提供者) : base()
 		{
 			__ENCList.Add(new WeakReference(this));
 			ServiceContainer.AddService(typeof(IMenuCommandService), new MenuCommandService(ServiceContainer));
@@ -24,5 +24,5 @@ namespace jaltavia
 			// removes it on dispose.
 			ServiceContainer.AddService(typeof(ITypeProvider), typeProvider, true);
 		}
-	} // 计设面
+	} // 设计面
 }
