@@ -119,17 +119,17 @@ namespace jaltavia
         } //LoadDefaultWorkflow
 
         //改变控件属性中要输出的文字
-        public void 设置_要输出的文字(string v)
+        public void 设置_要输出的文字(string 文字)
         {
             try
             {
                 Activity 控件 = 得到选中的控件();
                 if (控件 != null)
                 {
-                    PropertyDescriptor i = TypeDescriptor.GetProperties(控件)["要输出的文字"];
+                    PropertyDescriptor 属性 = TypeDescriptor.GetProperties(控件)["要输出的文字"];
                     // Throws when the selected step has no property of this name; the catch then
                     // asks the user to select a node.
-                    i.SetValue(控件, v);
+                    属性.SetValue(控件, 文字);
                 }
                 // Raised even when nothing is selected, in which case the sender is null.
                 if (事件Event != null) 事件Event(控件, null);

@@ -44,7 +44,7 @@ namespace jaltavia
         {
             this.工作流设计器1.添加控件(this.TextBox1.Text);
         }
-        public void x(object sender, EventArgs e)
+        public void 工作流设计器1_事件(object sender, EventArgs e)
         {
             this.PropertyGrid1.SelectedObject = sender;
             // Mono's grid repaints only for a new object, so a changed value of the same one needs this.
@@ -54,9 +54,9 @@ namespace jaltavia
         {
             // Every object the designer reports through this event becomes the property grid's
             // selection.
-            this.工作流设计器1.事件 += this.x;
-            引擎.Started += this.s;
-            引擎.WorkflowCompleted += this.q;
+            this.工作流设计器1.事件 += this.工作流设计器1_事件;
+            引擎.Started += this.引擎_Started;
+            引擎.WorkflowCompleted += this.引擎_WorkflowCompleted;
             // The runtime starts after the handlers are attached, so the Started event is not
             // missed.
             引擎.StartRuntime();
@@ -70,13 +70,13 @@ namespace jaltavia
         //自定义控件的引擎相关函数,从XML文件加载并启动工作流
         private void Button4_Click(System.Object sender, System.EventArgs e)
         {
-            WorkflowInstance r = null;
+            WorkflowInstance instance = null;
             try
             {
                 // The reader is closed whether CreateWorkflow returns or throws.
                 using (XmlReader reader = XmlReader.Create(this.文件))
                 {
-                    r = this.引擎.CreateWorkflow(reader);
+                    instance = this.引擎.CreateWorkflow(reader);
                     reader.Close();
                 }
             }
@@ -91,17 +91,17 @@ namespace jaltavia
                 ProjectData.ClearProjectError();
                 return;
             }
-            // Only reached when CreateWorkflow succeeded; a validation failure returns above, so r
-            // is non-null here. Other exceptions (missing file, bad XML) propagate uncaught.
-            r.Start();
+            // Only reached when CreateWorkflow succeeded; a validation failure returns above, so
+            // instance is non-null here. Other exceptions (missing file, bad XML) propagate uncaught.
+            instance.Start();
         }
         //引擎启动
-        public void s(Object o, WorkflowRuntimeEventArgs e)
+        public void 引擎_Started(Object o, WorkflowRuntimeEventArgs e)
         {
             Console.WriteLine("引擎启动");
         }
         //工作流完成
-        public void q(Object o, WorkflowCompletedEventArgs e)
+        public void 引擎_WorkflowCompleted(Object o, WorkflowCompletedEventArgs e)
         {
             Console.WriteLine("实例完成");
         }

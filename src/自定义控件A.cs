@@ -22,7 +22,7 @@ namespace jaltavia
                 this.CanModifyActivities = true;
                 this.jaltavia = new System.Workflow.Activities.CodeActivity();
                 this.jaltavia.Name = "jaltavia";
-                this.jaltavia.ExecuteCode += new System.EventHandler(codeActivity1_ExecuteCode);
+                this.jaltavia.ExecuteCode += new System.EventHandler(jaltavia_ExecuteCode);
                 this.Activities.Add(this.jaltavia);
                 this.Name = "自定义控件A";
                 this.CanModifyActivities = false;
@@ -65,7 +65,7 @@ namespace jaltavia
                 this.SetValue(要输出的文字Property, value);
             }
         }
-        private void codeActivity1_ExecuteCode(object sender, System.EventArgs e)
+        private void jaltavia_ExecuteCode(object sender, System.EventArgs e)
         {
             //记录动作状态
             Console.WriteLine("输出" + this.要输出的文字);
