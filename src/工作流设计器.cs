@@ -6,12 +6,10 @@ using System.Workflow.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.ApplicationServices;
-using System.Collections;
 using System.ComponentModel;
 using System.Workflow.ComponentModel.Compiler;
 using System.Workflow.ComponentModel.Serialization;
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 
 namespace jaltavia
 {
@@ -26,14 +24,6 @@ namespace jaltavia
         public SequentialWorkflowActivity 工作流;
         private IDesignerHost 设计器宿主接口;
         private 事件EventHandler 事件Event;
-
-        private static ArrayList __ENCList = new ArrayList();
-
-        [DebuggerNonUserCode]
-        public 工作流设计器() : base()
-        {
-            __ENCList.Add(new WeakReference(this));
-        }
 
         object System.IServiceProvider.GetService(Type serviceType)
         {
@@ -134,11 +124,9 @@ namespace jaltavia
                 // Raised even when nothing is selected, in which case the sender is null.
                 if (事件Event != null) 事件Event(控件, null);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                ProjectData.SetProjectError(ex);
                 Interaction.MsgBox("请选择结点", MsgBoxStyle.OkOnly, null);
-                ProjectData.ClearProjectError();
             }
 
         }
@@ -257,12 +245,9 @@ namespace jaltavia
                     menuService.GlobalInvoke(cmd);
                 }
             }
-            catch (Exception exc)
+            catch (Exception)
             {
-                // Failures while invoking the command are recorded and then cleared, so the caller
-                // never sees them.
-                ProjectData.SetProjectError(exc);
-                ProjectData.ClearProjectError();
+                // Failures while invoking the command are swallowed, so the caller never sees them.
             }
         }
     }//工作流设计器（类）

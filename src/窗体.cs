@@ -8,7 +8,6 @@ using System.Workflow.Activities;
 using System.Windows.Forms;
 using System.Workflow.ComponentModel;
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 using System.ComponentModel.Design;
 using System.ComponentModel.Design.Serialization;
 using System.Workflow.ComponentModel.Design;
@@ -82,13 +81,10 @@ namespace jaltavia
             }
             catch (WorkflowValidationFailedException ex)
             {
-                ProjectData.SetProjectError(ex);
-                WorkflowValidationFailedException errs1 = ex;
-                foreach (ValidationError err in errs1.Errors)
+                foreach (ValidationError err in ex.Errors)
                 {
                     Console.WriteLine(err.ErrorText);
                 }
-                ProjectData.ClearProjectError();
                 return;
             }
             // Only reached when CreateWorkflow succeeded; a validation failure returns above, so

@@ -1,7 +1,6 @@
 using System.ComponentModel.Design;
 using System;
 using System.Windows.Forms;
-using System.Collections;
 using System.Workflow.ComponentModel.Compiler;
 namespace jaltavia
 {
@@ -11,11 +10,8 @@ namespace jaltavia
 	/// </summary>
 	internal sealed class 设计面 : System.ComponentModel.Design.DesignSurface
 	{
-		private static ArrayList __ENCList = new ArrayList();
-
 		internal 设计面(IServiceProvider 提供者) : base()
 		{
-			__ENCList.Add(new WeakReference(this));
 			ServiceContainer.AddService(typeof(IMenuCommandService), new MenuCommandService(ServiceContainer));
 			TypeProvider typeProvider = new TypeProvider(提供者);
 			// add additional references for default workflow
