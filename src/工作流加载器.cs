@@ -35,7 +35,7 @@ namespace jaltavia
 			try {
 				IDesignerLoaderHost designerLoaderHost = LoaderHost;
 				if (designerLoaderHost != null)
-					((IServiceContainer)(designerLoaderHost)).RemoveService(typeof(ITypeProvider), true);
+					designerLoaderHost.RemoveService(typeof(ITypeProvider), true);
 			}
 			finally {
 				base.Dispose();

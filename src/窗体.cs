@@ -108,8 +108,7 @@ namespace jaltavia
             if (obj is CompositeActivity)
             {
                 CompositeActivity cA = (CompositeActivity)obj;
-                string cString = string.Format("说明:{0},名称:{1},类型:{2}", cA.Description, cA.QualifiedName, cA.GetType().ToString());
-                Console.WriteLine(cString);
+                Console.WriteLine(string.Format("说明:{0},名称:{1},类型:{2}", cA.Description, cA.QualifiedName, cA.GetType().ToString()));
                 foreach (Object o in cA.Activities)
                 {
                     // Recurses into children, printing the tree depth-first with parents before
@@ -121,8 +120,7 @@ namespace jaltavia
             else if (obj is Activity)
             {
                 Activity nA = (Activity)obj;
-                string nString = string.Format("说明:{0},名称:{1},类型:{2}", nA.Description, nA.QualifiedName, nA.GetType().ToString());
-                Console.WriteLine(nString);
+                Console.WriteLine(string.Format("说明:{0},名称:{1},类型:{2}", nA.Description, nA.QualifiedName, nA.GetType().ToString()));
             }
         }
         //保存设计好的工作流到XML文件
