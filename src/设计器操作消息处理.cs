@@ -20,13 +20,13 @@ namespace jaltavia
 		private bool 鼠标按下;
 		// Where the cursor was at the mouse-down or the last move of the drag.
 		private Point 上次位置;
-		private IServiceProvider 接口;
+		private IServiceProvider 提供者;
 		private WorkflowView 查看器;
         private WorkflowDesignerLoader 加载器;
 
         public 设计器操作消息处理(IServiceProvider provider, WorkflowView workflowView, WorkflowDesignerLoader loader)
 		{
-			接口=provider;
+			提供者=provider;
             查看器 = workflowView;
             加载器 = loader;
 		}
@@ -135,7 +135,7 @@ namespace jaltavia
 			if (eventArgs.KeyCode == Keys.Delete) {
 				// The selection service comes from the provider passed in at construction, which
 				// is the design surface.
-				ISelectionService selSvc=(ISelectionService)接口.GetService(typeof(ISelectionService));
+				ISelectionService selSvc=(ISelectionService)提供者.GetService(typeof(ISelectionService));
 				if ((selSvc != null) && (selSvc.PrimarySelection is Activity)) {
 					Activity activity = (Activity)(selSvc.PrimarySelection);
 					CompositeActivity parent = activity.Parent;
