@@ -191,15 +191,13 @@ namespace jaltavia
             }
             else
             {
-                // One extra slot is allocated beyond the selection count; checked turns an
-                // overflow into an exception instead of a wrap.
-                Object[] objArray1 = new object[checked(selSvc.SelectionCount + 1)];
-                selSvc.GetSelectedComponents().CopyTo(objArray1, 0);
-                if ((objArray1[0] != null) & (objArray1[0] is IComponent))
+                Object[] selection = new object[selSvc.SelectionCount];
+                selSvc.GetSelectedComponents().CopyTo(selection, 0);
+                if (selection[0] is IComponent)
                 {
                     // Any selected component is cast to Activity, so a non-activity component in
                     // first place throws here.
-                    return (Activity)(objArray1[0]);
+                    return (Activity)(selection[0]);
                 }
             }
             return null;
